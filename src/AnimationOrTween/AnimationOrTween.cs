@@ -1,0 +1,24 @@
+using UnityEngine;
+
+namespace AnimationOrTween {
+	/// <summary>
+	/// Values are signed: -1 reverse, 0 toggle, +1 forward; DisableCondition uses the same signs.
+	/// </summary>
+	public enum Direction {
+		Reverse = -1,
+		Toggle = 0,
+		Forward = 1
+	}
+
+	public enum DisableCondition {
+		DisableAfterReverse = -1,
+		DoNotDisable = 0,
+		DisableAfterForward = 1
+	}
+
+	public enum EnableCondition {
+		DoNothing = 0,
+		EnableThenPlay = 1
+	}
+
+}
