@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class PopupBase : MonoBehaviour {
+	public void Show_popup(){
+		gameObject.SetActive(true);
+	}
+}
