@@ -25,6 +25,7 @@ public static class Scenes {
 			sceneManager_main main = Add<sceneManager_main>("sceneManager_main");
 			main.user_prefab = Obj("user_prefab");
 			main.user_prefab.SetActive(false);
+			Host.objects.Remove(main.user_prefab);
 			main.user_prefab.AddComponent<User_dreams>();
 			Buttons(main.gameObject, null, "onClick_go_add", "onClick_go_slideShow", "onClick_exit");
 			break;

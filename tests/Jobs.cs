@@ -7,11 +7,14 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class Jobs {
+public class Jobs : IDisposable {
 	public Jobs(){
 		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", Directory.CreateTempSubdirectory().FullName);
 		Environment.SetEnvironmentVariable("LANG", "C.UTF-8");
 		Host.Reset();
+	}
+	public void Dispose(){
+		Directory.Delete(Application.persistentDataPath, true);
 	}
 	static T Find<T>(string name) where T : Component {
 		return GameObject.Find(name).GetComponent<T>();
@@ -62,6 +65,9 @@ public class Jobs {
 		Texture2D saved = new Texture2D(2, 2);
 		saved.LoadImage(File.ReadAllBytes(Application.persistentDataPath + "/" + user.file_name[0]));
 		Assert.Equal((767, 500), (saved.width, saved.height));
+		Host.Reset();
+		Scenes.Load("1_Main");
+		Assert.Equal("Run a marathon", user.data_msg[0]);
 	}
 
 	[Fact]
@@ -135,17 +141,16 @@ public class Jobs {
 	[Fact]
 	public void Delete_goes_on_with_the_next_goal_and_the_last_back_to_main(){
 		add_goals("a", "b", "c");
-		user.save_last_slide_index(1);
 		Scenes.Tap("onClick_go_slideShow");
-		Scenes.Tap("btn_play");
-		Scenes.Tap("onClick_delete");
-		Scenes.Tap("delete_now");
-		Assert.False(user.is_data[1]);
-		Assert.Equal("c", Find<UILabel>("label_msg").text);
-		Scenes.Tap("btn_play");
-		Scenes.Tap("onClick_delete");
-		Scenes.Tap("delete_now");
-		Assert.Equal("a", Find<UILabel>("label_msg").text);
+		// a, then the next one after it; c, then round to b.
+		foreach(float wait in new[] { 0, 5f }){
+			Host.Run(wait);
+			Scenes.Tap("btn_play");
+			Scenes.Tap("onClick_delete");
+			Assert.NotNull(GameObject.Find("popup_del"));
+			Scenes.Tap("delete_now");
+			Assert.Equal("b", Find<UILabel>("label_msg").text);
+		}
 		Scenes.Tap("btn_play");
 		Scenes.Tap("onClick_delete");
 		Scenes.Tap("delete_now");
