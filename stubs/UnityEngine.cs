@@ -324,7 +324,7 @@ namespace UnityEngine {
 			get {
 				string path = Environment.GetEnvironmentVariable("PERSISTENT_DATA_PATH") ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "goal_board");
 				Directory.CreateDirectory(path);
-				return path;
+				return Path.GetFullPath(path);
 			}
 		}
 		// The device's language, from the environment's LANG.
