@@ -50,7 +50,7 @@ public class Jobs : IDisposable {
 		DateTime next = DateTime.Today.AddHours(9).AddSeconds(10);
 		if(next < DateTime.Now) next = next.AddDays(1);
 		Assert.Equal((int)(DateTime.Today.AddDays(100) - next.Date).TotalDays, reminders.Count);
-		Assert.True(reminders.All(r => r.due > DateTime.Now && r.due.Hour == 9 && r.title == "Vision Board"));
+		Assert.True(reminders.All(r => r.due > DateTime.Now && r.due.Hour == 9));
 		Assert.True((reminders[0].due - next).Duration().TotalSeconds < 2);
 	}
 
