@@ -17,26 +17,29 @@ public class Img_Save_System
 				File.Delete(UnityEngine.Application.persistentDataPath +  "/face");
 			}
 			UnityEngine.PlayerPrefs.SetInt("img_byte_length",img.Length);
-			FileStream stream = new FileStream (UnityEngine.Application.persistentDataPath +  "/face", FileMode.Create);
-			BinaryWriter br = new BinaryWriter (stream);
-			for (int i = 0; i < img.Length; i++ ) {
-				br.Write (img [i]);
+			using (FileStream stream = new FileStream (UnityEngine.Application.persistentDataPath +  "/face", FileMode.Create)) {
+				BinaryWriter br = new BinaryWriter (stream);
+				for (int i = 0; i < img.Length; i++ ) {
+					br.Write (img [i]);
+				}
+				br.Close();
+				stream.Close ();
 			}
-			br.Close();
-			stream.Close ();
 		
 		} else {
 		//sdcard
 			try {
-				FileStream stream = new FileStream ("/mnt/sdcard/" + filename, FileMode.Create);
-				BinaryWriter br = new BinaryWriter (stream);
-				for (int i = 0; i < img.Length; i++) {
-					br.Write (img [i]);
+				using (FileStream stream = new FileStream ("/mnt/sdcard/" + filename, FileMode.Create)) {
+					BinaryWriter br = new BinaryWriter (stream);
+					for (int i = 0; i < img.Length; i++) {
+						br.Write (img [i]);
+					}
+					br.Close ();
+					stream.Close ();
 				}
-				br.Close ();
-				stream.Close ();
 			} catch (Exception ex) {
 				UnityEngine.MonoBehaviour.print (ex + " Writing Error for sdcard!!");
+				throw;
 			}
 		}
 	}

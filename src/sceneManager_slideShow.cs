@@ -10,7 +10,8 @@ public class sceneManager_slideShow : MonoBehaviour {
 	System.DateTime last_click_time;
 	
 	void Start(){
-		// A value of -1 stops the screen from dimming while the slideshow runs.
+		// A value of -1 stops the screen from dimming while the slideshow runs; -2 gives it back to
+		// the phone's setting.
 		Screen.sleepTimeout = -1;
 		detailFunc = GetComponent<detailFunc_slideShow>();
 		// Sets the last click to a year ago, so any later comparison treats the first click as
@@ -22,6 +23,7 @@ public class sceneManager_slideShow : MonoBehaviour {
 	}
 	public void OnClick_slideshow_start(GameObject btnObj){
 		GetComponent<detailFunc_slideShow>().resume_slideShow();
+		Screen.sleepTimeout = -1;
 		// The button toggles by swapping the message name it sends, so start and pause must each
 		// set the other's name.
 		btnObj.GetComponent<UIButtonMessage>().functionName = "OnClick_slideshow_pause";
@@ -31,6 +33,7 @@ public class sceneManager_slideShow : MonoBehaviour {
 	}
 	void OnClick_slideshow_pause(GameObject btnObj){
 		GetComponent<detailFunc_slideShow>().pausing_slideShow();
+		Screen.sleepTimeout = -2;
 		btnObj.GetComponent<UIButtonMessage>().functionName = "OnClick_slideshow_start";
 		btnObj.transform.Find("Background").GetComponent<UISprite>().spriteName = "play";
 		edit_obj.SetActiveRecursively(true);
@@ -39,5 +42,8 @@ public class sceneManager_slideShow : MonoBehaviour {
 	void OnClick_back(){
 		Resources.UnloadUnusedAssets();
 		Application.LoadLevel("1_Main");
+	}
+	void OnDestroy(){
+		Screen.sleepTimeout = -2;
 	}
 }

@@ -120,6 +120,7 @@ namespace UnityEngine {
 		}
 		internal void Kill(){
 			destroyed = true;
+			foreach(MonoBehaviour m in components.OfType<MonoBehaviour>()) if(m.awoken) Host.Call(m, "OnDestroy");
 			Host.objects.Remove(this);
 			foreach(Transform child in transform.children.ToArray()) child.gameObject.Kill();
 			transform.parent = null;
@@ -311,9 +312,9 @@ namespace UnityEngine {
 		}
 	}
 
-	// A phone held upright, unless the host sets another size.
+	// A phone held upright, unless the host sets another size; sleepTimeout -2 is the phone's setting.
 	public static class Screen {
-		public static int width = 720, height = 1280, sleepTimeout;
+		public static int width = 720, height = 1280, sleepTimeout = -2;
 	}
 
 	public enum SystemLanguage { English, Korean }
