@@ -10,9 +10,9 @@ public class sceneManager_slideShow : MonoBehaviour {
 	System.DateTime last_click_time;
 	
 	void Start(){
-		// A value of -1 stops the screen from dimming while the slideshow runs; -2 gives it back to
-		// the phone's setting.
-		Screen.sleepTimeout = -1;
+		// NeverSleep stops the screen from dimming while the slideshow runs; SystemSetting gives it
+		// back to the phone's setting.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		detailFunc = GetComponent<detailFunc_slideShow>();
 		// Sets the last click to a year ago, so any later comparison treats the first click as
 		// long past.
@@ -23,7 +23,7 @@ public class sceneManager_slideShow : MonoBehaviour {
 	}
 	public void OnClick_slideshow_start(GameObject btnObj){
 		GetComponent<detailFunc_slideShow>().resume_slideShow();
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// The button toggles by swapping the message name it sends, so start and pause must each
 		// set the other's name.
 		btnObj.GetComponent<UIButtonMessage>().functionName = "OnClick_slideshow_pause";
@@ -33,7 +33,7 @@ public class sceneManager_slideShow : MonoBehaviour {
 	}
 	void OnClick_slideshow_pause(GameObject btnObj){
 		GetComponent<detailFunc_slideShow>().pausing_slideShow();
-		Screen.sleepTimeout = -2;
+		Screen.sleepTimeout = SleepTimeout.SystemSetting;
 		btnObj.GetComponent<UIButtonMessage>().functionName = "OnClick_slideshow_start";
 		btnObj.transform.Find("Background").GetComponent<UISprite>().spriteName = "play";
 		edit_obj.SetActiveRecursively(true);
@@ -44,6 +44,6 @@ public class sceneManager_slideShow : MonoBehaviour {
 		Application.LoadLevel("1_Main");
 	}
 	void OnDestroy(){
-		Screen.sleepTimeout = -2;
+		Screen.sleepTimeout = SleepTimeout.SystemSetting;
 	}
 }

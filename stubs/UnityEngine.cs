@@ -312,9 +312,12 @@ namespace UnityEngine {
 		}
 	}
 
-	// A phone held upright, unless the host sets another size; sleepTimeout -2 is the phone's setting.
+	// A phone held upright, unless the host sets another size, that dims as its setting says.
 	public static class Screen {
-		public static int width = 720, height = 1280, sleepTimeout = -2;
+		public static int width = 720, height = 1280, sleepTimeout = SleepTimeout.SystemSetting;
+	}
+	public static class SleepTimeout {
+		public const int NeverSleep = -1, SystemSetting = -2;
 	}
 
 	public enum SystemLanguage { English, Korean }
