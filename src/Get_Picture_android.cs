@@ -31,7 +31,7 @@ public class Get_Picture_android : MonoBehaviour {
 						Texture_Trimer tt= new Texture_Trimer();
 						target_tex= tt.Start_trim(target_tex);
 						
-						target_texture.mainTexture = (target_tex);
+						target_texture.mainTexture = target_tex;
 						
 						break;
 					}catch(System.Exception ew){
@@ -44,10 +44,8 @@ public class Get_Picture_android : MonoBehaviour {
 	//------------------------------------------
 	public void Rotation_obj(float rotation_z, GameObject obj){
 		// Only the z angle changes. The x and y world angles are kept.
-		float pos_x= obj.transform.rotation.eulerAngles.x;
-		float pos_y= obj.transform.rotation.eulerAngles.y;
-		float pos_z= obj.transform.rotation.eulerAngles.z;
-		pos_z = rotation_z;
-		obj.transform.rotation= Quaternion.Euler(pos_x, pos_y, pos_z);
+		float rotation_x= obj.transform.rotation.eulerAngles.x;
+		float rotation_y= obj.transform.rotation.eulerAngles.y;
+		obj.transform.rotation= Quaternion.Euler(rotation_x, rotation_y, rotation_z);
 	}
 }//end

@@ -11,7 +11,7 @@ public class Rotation_img : MonoBehaviour
 	void Rotation(){
 		
 		int rotation_changed = PlayerPrefs.GetInt ("rotation_changed", 0);
-		float  cur_rotation = (float)face_tex.transform.rotation.eulerAngles.z;
+		float  cur_rotation = face_tex.transform.rotation.eulerAngles.z;
 		Rotation_obj(cur_rotation-90);
 		rotation_changed++;
 		change_height_width ();
@@ -29,11 +29,8 @@ public class Rotation_img : MonoBehaviour
 	public  void Rotation_obj(float rotation_z){
 		float rotation_x = transform.rotation.eulerAngles.x;
 		float rotation_y = transform.rotation.eulerAngles.y;
-		float rotation_fin_z =transform.rotation.eulerAngles.z;
 		
-		rotation_fin_z = rotation_z;
-		
-		face_tex.transform.rotation = Quaternion.Euler(rotation_x, rotation_y,rotation_fin_z);
+		face_tex.transform.rotation = Quaternion.Euler(rotation_x, rotation_y,rotation_z);
 	}
 	public void change_height_width(){
 		float temp_width = face_tex.transform.localScale.x;
