@@ -127,7 +127,6 @@ public class JCam : MonoBehaviour {
 	}
 
 	public bool is_this_device_has_front_cam(){
-		string deviceName = string.Empty;
 		WebCamDevice[] devices = WebCamTexture.devices;
 		all_camera_num = devices.Length;
 		for (int i = 0; i < devices.Length; i++)
