@@ -1,4 +1,3 @@
-using System.Net.Sockets;
 using System;
 using System.IO;
 
@@ -18,11 +17,11 @@ public class Img_Save_System
 			}
 			UnityEngine.PlayerPrefs.SetInt("img_byte_length",img.Length);
 			using (FileStream stream = new FileStream (UnityEngine.Application.persistentDataPath +  "/face", FileMode.Create)) {
-				BinaryWriter br = new BinaryWriter (stream);
+				BinaryWriter bw = new BinaryWriter (stream);
 				for (int i = 0; i < img.Length; i++ ) {
-					br.Write (img [i]);
+					bw.Write (img [i]);
 				}
-				br.Close();
+				bw.Close();
 				stream.Close ();
 			}
 		
@@ -30,11 +29,11 @@ public class Img_Save_System
 		//sdcard
 			try {
 				using (FileStream stream = new FileStream ("/mnt/sdcard/" + filename, FileMode.Create)) {
-					BinaryWriter br = new BinaryWriter (stream);
+					BinaryWriter bw = new BinaryWriter (stream);
 					for (int i = 0; i < img.Length; i++) {
-						br.Write (img [i]);
+						bw.Write (img [i]);
 					}
-					br.Close ();
+					bw.Close ();
 					stream.Close ();
 				}
 			} catch (Exception ex) {
@@ -58,7 +57,7 @@ public class Img_Save_System
 		byte[] img_b = new byte[stream.Length];
 		BinaryReader br= new BinaryReader(stream);
 		for (int i=0;i < stream.Length;i++){
-			img_b[i] = (br.ReadByte ());
+			img_b[i] = br.ReadByte ();
 		}
 		br.Close ();
 		stream.Close ();
