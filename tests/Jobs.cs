@@ -1,4 +1,4 @@
-// One short test a job of shared/SCOPE.md, through the example's scenes, then the rules they rest on.
+// One short test a job, through the example's scenes, then the rules they rest on.
 using System;
 using System.IO;
 using System.Linq;
@@ -239,7 +239,7 @@ public class Jobs : IDisposable {
 	}
 
 	[Fact]
-	public void Calls_with_no_scene_caller(){
+	public void Camera_picture_files_and_turning_an_object(){
 		Scenes.Load("1_Main");
 		Scenes.Tap("onClick_go_add");
 		JCam cam = JCam.instance;
